@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Geo
 {
@@ -109,6 +110,16 @@ namespace Geo
         {
             get { return imgpath; }
             set { imgpath = value; }
+        }
+
+        /// <summary>
+        /// Each rock type that has curves, with its curves, over the single board or over every
+        /// board in cpv_boards.
+        /// </summary>
+        public List<Tuple<Rock, List<Curve>>> CurvesByRock()
+        {
+            List<Curve> all = cpv_boards == null ? curves.ToList() : cpv_boards.SelectMany(b => b.curves).ToList();
+            return rocks.Select(r => Tuple.Create(r, all.FindAll(c => c.RtypeId == r.RockId))).Where(t => t.Item2.Count > 0).ToList();
         }
 
         /// <summary>

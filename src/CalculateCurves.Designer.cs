@@ -45,6 +45,7 @@ namespace Geo
             this.btnRate = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.btnStatistics = new System.Windows.Forms.Button();
+            this.btnRound = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // listView1
@@ -177,11 +178,22 @@ namespace Geo
             this.btnStatistics.UseVisualStyleBackColor = true;
             this.btnStatistics.Click += new System.EventHandler(this.btnBoxPlot_Click);
             // 
+            // btnRound
+            // 
+            this.btnRound.Location = new System.Drawing.Point(480, 12);
+            this.btnRound.Name = "btnRound";
+            this.btnRound.Size = new System.Drawing.Size(150, 40);
+            this.btnRound.TabIndex = 7;
+            this.btnRound.Text = "Roundness";
+            this.btnRound.UseVisualStyleBackColor = true;
+            this.btnRound.Click += new System.EventHandler(this.btnRound_Click);
+            // 
             // CalculateCurves
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(989, 571);
+            this.Controls.Add(this.btnRound);
             this.Controls.Add(this.btnStatistics);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.btnRate);
@@ -212,5 +224,6 @@ namespace Geo
         private System.Windows.Forms.ColumnHeader chRileyS;
         private System.Windows.Forms.ColumnHeader chWaddellS;
         private System.Windows.Forms.Button btnStatistics;
+        private System.Windows.Forms.Button btnRound;
     }
 }

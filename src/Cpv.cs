@@ -165,7 +165,7 @@ namespace Geo
                 else
                     curves = Board.Instance.cpv_boards.ElementAt(i).curves;
 
-                foreach (Geo.Curve c in curves)
+                foreach (Curve c in curves)
                 {
                     // The three shares sum to 1 for any curve with a non-zero total length.
                     tmp_conc = c.Concave_l / (c.Concave_l + c.Convex_l + c.Straight_l);

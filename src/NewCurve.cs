@@ -117,14 +117,14 @@ namespace Geo
 
         #endregion
         private System.Windows.Forms.Label lblCurveName;
-        private System.Windows.Forms.TextBox txbCurveName;
-        private System.Windows.Forms.Button btnNewCurve;
+        protected System.Windows.Forms.TextBox txbCurveName;
+        protected System.Windows.Forms.Button btnNewCurve;
         private System.Windows.Forms.Button btnCancel;
         /// <summary>
         /// The drop-down list style lets the user pick only a listed rock name, never type free
         /// text.
         /// </summary>
-        private System.Windows.Forms.ComboBox comboBox1;
+        protected System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.Label lblCurveType;
     }
 }

@@ -1,0 +1,48 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Geo
+{
+    public partial class Statistics : Form
+    {
+        /// <summary>
+        /// The values of cbValue's items, in mm as the results table shows them.
+        /// </summary>
+        private Func<Curve, float>[] values;
+
+        public Statistics()
+        {
+            InitializeComponent();
+            int dpi = Board.Instance.cpv_boards == null ? Board.Instance.DPI : Board.Instance.cpv_boards.First.Value.DPI;
+            values = new Func<Curve, float>[] { c => Curve.PixelToMm(c.D, dpi), c => c.T, c => Curve.PixelToMm(c.L, dpi), c => c.VL, c => c.Wadell, c => c.Wadell_s, c => c.Riley_s };
+            cbValue.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// One row a rock type with Descriptive's figures of the chosen value over its curves,
+        /// leaving out what is not a number. Descriptive needs two values, so with fewer the row
+        /// shows the count alone.
+        /// </summary>
+        private void cbValue_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            listView1.Items.Clear();
+            foreach (var g in Board.Instance.CurvesByRock())
+            {
+                double[] data = g.Item2.Select(values[cbValue.SelectedIndex]).Where(v => !float.IsNaN(v)).Select(v => (double)v).ToArray();
+                ListViewItem item = new ListViewItem(new string[] { g.Item1.RockName, data.Length.ToString() });
+                if (data.Length >= 2)
+                {
+                    Descriptive d = new Descriptive(data);
+                    d.Analyze();
+                    DescriptiveResult r = d.Result;
+                    foreach (double v in new double[] { r.Min, r.Max, r.Mean, r.Median, r.FirstQuartile, r.ThirdQuartile, r.StdDev })
+                    {
+                        item.SubItems.Add(v.ToString());
+                    }
+                }
+                listView1.Items.Add(item);
+            }
+        }
+    }
+}
