@@ -13,21 +13,18 @@ namespace Geo
         public static float getDiameter(PointF[] hull)
         {
             int n = hull.Length;
-            double diameter = 0;
+            float diameter = 0;
             int j = 1 % n;
             for (int i = 0; i < n; i++)
             {
                 int i1 = (i + 1) % n;
                 while (Math.Abs(GrahamScan.Cross(hull[i], hull[i1], hull[(j + 1) % n])) > Math.Abs(GrahamScan.Cross(hull[i], hull[i1], hull[j])))
                     j = (j + 1) % n;
-                diameter = Math.Max(diameter, Math.Max(Distance(hull[i], hull[j]), Distance(hull[i1], hull[j])));
+                Vector fromStart = new Vector(hull[j].X - hull[i].X, hull[j].Y - hull[i].Y);
+                Vector fromEnd = new Vector(hull[j].X - hull[i1].X, hull[j].Y - hull[i1].Y);
+                diameter = Math.Max(diameter, Math.Max(Vector.Length(fromStart), Vector.Length(fromEnd)));
             }
-            return (float)diameter;
-        }
-
-        private static double Distance(PointF a, PointF b)
-        {
-            return Math.Sqrt((double)(a.X - b.X) * (a.X - b.X) + (double)(a.Y - b.Y) * (a.Y - b.Y));
+            return diameter;
         }
     }
 }

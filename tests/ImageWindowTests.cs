@@ -22,19 +22,6 @@ namespace Geo
         }
 
         /// <summary>
-        /// A new active curve, as Add curve makes it.
-        /// </summary>
-        private Curve NewCurve(string name, int rock)
-        {
-            Curve c = new Curve();
-            c.Name = name;
-            c.RtypeId = rock;
-            Board.Instance.curves.AddLast(c);
-            Board.Instance.AktCurve = c;
-            return c;
-        }
-
-        /// <summary>
         /// The picture box painted into a bitmap of its own, curves only.
         /// </summary>
         private Bitmap Painted()
@@ -63,7 +50,7 @@ namespace Geo
         [Fact]
         public void ClicksAddPointsAndFromTheFourthOnAreInsertedIntoTheNearestSegment()
         {
-            Curve c = NewCurve("grain", 0);
+            Curve c = AddCurve("grain", 0);
             ClickAt(form, new PointF(100, 100));
             Assert.Empty(c.points.Skip(1));
             ClickAt(form, new PointF(300, 100));
@@ -79,7 +66,7 @@ namespace Geo
         [Fact]
         public void ADraggedPointFollowsAndDeleteRemovesItOrAfterYesTheCurve()
         {
-            Curve c = NewCurve("grain", 0);
+            Curve c = AddCurve("grain", 0);
             Digitise(form, Circle(300, 300, 100, 6));
             MouseEventArgs down = new MouseEventArgs(MouseButtons.Left, 1, 353, 213, 0);
             Call(form.imgPhoto, "OnMouseDown", down);
@@ -104,9 +91,9 @@ namespace Geo
         [Fact]
         public void CtrlClickNearAPointMakesItsCurveActive()
         {
-            Curve first = NewCurve("first", 0);
+            Curve first = AddCurve("first", 0);
             Digitise(form, Circle(300, 300, 100, 6));
-            Curve second = NewCurve("second", 1);
+            Curve second = AddCurve("second", 1);
             Digitise(form, Circle(700, 700, 100, 6));
             ClickAt(form, first.points[2]);
             Assert.Same(second, Board.Instance.AktCurve);
@@ -128,7 +115,7 @@ namespace Geo
         [Fact]
         public void TheClosedSplineIsDrawnInTheRockColourAndHoldingBHidesThePoints()
         {
-            Curve c = NewCurve("grain", 1);
+            Curve c = AddCurve("grain", 1);
             PointF[] outline = Circle(400, 400, 200, 12);
             Digitise(form, outline);
             Bitmap shown = Painted();
@@ -149,7 +136,7 @@ namespace Geo
         [Fact]
         public void KeyEEditsTheNameAndRockTypeOfTheActiveCurve()
         {
-            Curve c = NewCurve("grain", 2);
+            Curve c = AddCurve("grain", 2);
             string[] shown = null;
             When<EditCurve>(edit =>
             {
@@ -169,9 +156,9 @@ namespace Geo
         [Fact]
         public void TheCurveListMarksShortCurvesAndADoubleClickMakesOneActiveAndScrollsToIt()
         {
-            Curve far = NewCurve("far", 0);
+            Curve far = AddCurve("far", 0);
             Digitise(form, Circle(1200, 1000, 80, 5));
-            NewCurve("short", 3).points.Add(new PointF(10, 10));
+            AddCurve("short", 3).points.Add(new PointF(10, 10));
             string[][] rows = null;
             Color[] backs = null;
             When<CurveSelection>(list =>
@@ -193,9 +180,9 @@ namespace Geo
         [Fact]
         public void KeySBurnsEverySplineIntoACopyOfTheImageAndSavesPathJpg()
         {
-            Curve c = NewCurve("grain", 0);
+            Curve c = AddCurve("grain", 0);
             Digitise(form, Circle(400, 400, 150, 10));
-            NewCurve("unfinished", 1).points.Add(new PointF(50, 50));
+            AddCurve("unfinished", 1).points.Add(new PointF(50, 50));
             Painted();
             File.Delete("Path.jpg");
             Image original = form.imgPhoto.Image;

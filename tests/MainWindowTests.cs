@@ -76,11 +76,7 @@ namespace Geo
             form.Show();
             foreach (string name in new[] { "round", "empty" })
             {
-                Curve c = new Curve();
-                c.Name = name;
-                c.RtypeId = 2;
-                Board.Instance.curves.AddLast(c);
-                Board.Instance.AktCurve = c;
+                AddCurve(name, 2);
                 if (name == "round")
                     Digitise(form, Circle(300, 300, 100, 8));
             }

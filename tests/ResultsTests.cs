@@ -41,11 +41,7 @@ namespace Geo
         {
             foreach (var t in curves)
             {
-                Curve c = new Curve();
-                c.Name = t.Item1;
-                c.RtypeId = t.Item2;
-                Board.Instance.curves.AddLast(c);
-                Board.Instance.AktCurve = c;
+                AddCurve(t.Item1, t.Item2);
                 Digitise(form, t.Item3);
             }
             form.imgPhoto.Refresh();
@@ -103,10 +99,7 @@ namespace Geo
         {
             foreach (string name in new[] { "forward", "backward" })
             {
-                Curve c = new Curve();
-                c.Name = name;
-                c.points.AddRange(name == "forward" ? notched : Enumerable.Reverse(notched).ToArray());
-                Board.Instance.curves.AddLast(c);
+                AddCurve(name, 0).points.AddRange(name == "forward" ? notched : Enumerable.Reverse(notched).ToArray());
             }
             Measure();
             foreach (int column in new[] { 2, 3, 4, 5, 6, 9, 10, 11 })

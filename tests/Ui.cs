@@ -58,6 +58,19 @@ namespace Geo
             return Enumerable.Range(0, n).Select(i => new PointF((float)Math.Round(cx + r * Math.Cos(2 * Math.PI * i / n)), (float)Math.Round(cy + r * Math.Sin(2 * Math.PI * i / n)))).ToArray();
         }
 
+        /// <summary>
+        /// A new active curve, as Add curve makes it.
+        /// </summary>
+        protected static Curve AddCurve(string name, int rock)
+        {
+            Curve c = new Curve();
+            c.Name = name;
+            c.RtypeId = rock;
+            Board.Instance.curves.AddLast(c);
+            Board.Instance.AktCurve = c;
+            return c;
+        }
+
         protected static void Pump(int rounds = 10)
         {
             for (int i = 0; i < rounds; i++)
