@@ -21,8 +21,8 @@ namespace Geo
             int dpi;
             int cpv_boards_count;
 
-            // A null cpv_boards means single-image mode; otherwise the DPI of the first board is
-            // used for every board.
+            // A null cpv_boards means single-image mode; otherwise each board's curves are measured
+            // with that board's DPI.
             if (Board.Instance.cpv_boards == null)
             {
                 dpi = Board.Instance.DPI;
@@ -44,6 +44,7 @@ namespace Geo
                 {
                     BoardCPV tmpCpv = Board.Instance.cpv_boards.ElementAt(i);
                     curves = tmpCpv.curves;
+                    dpi = tmpCpv.DPI;
                 }
 
                 foreach (Curve c in curves)

@@ -43,9 +43,9 @@ namespace Geo
                 // wrapping at the ends. Points (0,0),(2,0),(4,2) at times 0,1,2 give (2,1) at the
                 // middle point.
                 if (i == 0)
-                    m0 = ((pt.ElementAt(i) - pt.ElementAt(pc - 1)) / (tt[i] - tt[pc - 1]) + (pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i])) * 0.5f;
+                    m0 = ((pt.ElementAt(i) - pt.ElementAt(pc - 1)) / (tt[pc] - tt[pc - 1]) + (pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i])) * 0.5f;
                 else if (i == pc - 1)
-                    m0 = ((pt.ElementAt(i) - pt.ElementAt(i - 1)) / (tt[i] - tt[i - 1]) + (pt.ElementAt(0) - pt.ElementAt(i)) / (tt[0] - tt[i])) * 0.5f;
+                    m0 = ((pt.ElementAt(i) - pt.ElementAt(i - 1)) / (tt[i] - tt[i - 1]) + (pt.ElementAt(0) - pt.ElementAt(i)) / (tt[pc] - tt[i])) * 0.5f;
                 else
                     m0 = ((pt.ElementAt(i) - pt.ElementAt(i - 1)) / (tt[i] - tt[i - 1]) + (pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i])) * 0.5f;
                 #endregion
@@ -53,9 +53,9 @@ namespace Geo
                 // m1 is the tangent at the segment's end point, so it equals m0 of the next
                 // segment, wrapping to point 0.
                 if (i == pc - 1)
-                    m1 = ((pt.ElementAt(0) - pt.ElementAt(i)) / (tt[0] - tt[i]) + (pt.ElementAt(1) - pt.ElementAt(0)) / (tt[1] - tt[0])) * 0.5f;
+                    m1 = ((pt.ElementAt(0) - pt.ElementAt(i)) / (tt[pc] - tt[i]) + (pt.ElementAt(1) - pt.ElementAt(0)) / (tt[1] - tt[0])) * 0.5f;
                 else if (i == pc - 2)
-                    m1 = ((pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i]) + (pt.ElementAt(0) - pt.ElementAt(i + 1)) / (tt[0] - tt[i + 1])) * 0.5f;
+                    m1 = ((pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i]) + (pt.ElementAt(0) - pt.ElementAt(i + 1)) / (tt[pc] - tt[i + 1])) * 0.5f;
                 else
                     m1 = ((pt.ElementAt(i + 1) - pt.ElementAt(i)) / (tt[i + 1] - tt[i]) + (pt.ElementAt(i + 2) - pt.ElementAt(i + 1)) / (tt[i + 2] - tt[i + 1])) * 0.5f;
                 #endregion
@@ -110,7 +110,7 @@ namespace Geo
         {
             int pc = c.GetPC();
             if (t < tt[0])
-                return pt.ElementAt(0);
+                return s[pc - 1].valueGyorsulas(t);
             else
             {
                 for (int i = 0; i < pc; i++)
@@ -118,7 +118,7 @@ namespace Geo
                     if (tt[i] <= t && t < tt[i + 1])
                         return s[i].valueGyorsulas(t);
                 }
-                return pt.ElementAt(pc - 1);
+                return s[pc - 1].valueGyorsulas(t);
             }
 
         }

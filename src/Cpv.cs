@@ -114,6 +114,7 @@ namespace Geo
 
             // Needs at least one rock in Board.Instance.rocks, otherwise Items[0] throws.
             lvRockTypes.Items[0].Selected = true;
+            selectedRocktype = Board.Instance.rocks.First.Value.RockId;
 
             BackColor = Color.White;
 
@@ -127,8 +128,8 @@ namespace Geo
         }
 
         /// <summary>
-        /// Builds CPV_list from the single current board, or from every board in cpv_boards. All
-        /// boards use the first board's DPI when converting diameters to mm.
+        /// Builds CPV_list from the single current board, or from every board in cpv_boards. Each
+        /// board's diameters are converted to mm with its own DPI.
         /// </summary>
         public void CPV_points()
         {
@@ -163,7 +164,10 @@ namespace Geo
                     curves = Board.Instance.curves;
                 }
                 else
+                {
                     curves = Board.Instance.cpv_boards.ElementAt(i).curves;
+                    dpi = Board.Instance.cpv_boards.ElementAt(i).DPI;
+                }
 
                 foreach (Curve c in curves)
                 {
@@ -403,7 +407,7 @@ namespace Geo
         {
             if (!rb1.Checked)
             {
-                lvRockTypes.Enabled = true;
+                lvRockTypes.Enabled = !allRockType;
                 lbDiameters.Enabled = false;
                 btnShowAllType.Enabled = true;
             }
@@ -435,7 +439,7 @@ namespace Geo
                         // First() throws if no JPEG encoder is installed.
                         ImageCodecInfo ici = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
                         EncoderParameters eps = new EncoderParameters(1);
-                        eps.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 120L);
+                        eps.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
                         bm.Save(save.FileName, ici, eps);
                         break;
                     case ".PNG":
@@ -444,12 +448,14 @@ namespace Geo
                 }
 
             }
+            save.Dispose();
         }
 
         void pbCPV_Paint(object sender, PaintEventArgs e)
         {
             // A fresh bitmap on each paint keeps it the size of the picture box. bm also holds the
             // last painted diagram, which Capturing saves.
+            bm?.Dispose();
             bm = new Bitmap(pbCPV.Width, pbCPV.Height);
 
             Draw();

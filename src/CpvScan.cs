@@ -111,12 +111,13 @@ namespace Geo
                 for (int i = 0; i < conIndx.Length; i++)
                 {
                     int nextConIndx = (i + 1) % conIndx.Length;
-                    // Hull neighbours that are not adjacent on the curve enclose a pocket. Every
-                    // step inside it counts as either straight or concave.
-                    if (Math.Abs(conIndx[i] - conIndx[nextConIndx]) > 1) // if there is a longer segment between the two hull points
+                    // Hull neighbours that are not adjacent on the closed curve enclose a pocket.
+                    // Every step inside it, up to the next hull point, counts as either straight or
+                    // concave.
+                    if ((conIndx[nextConIndx] - conIndx[i] + lns) % lns > 1) // if there is a longer segment between the two hull points
                     {
                         int itmp = conIndx[i];
-                        while (Math.Abs(itmp - conIndx[nextConIndx]) > 1)
+                        while (itmp != conIndx[nextConIndx])
                         {
                             float let = Vector.Length(new Vector(c.CR_points[itmp].X - c.CR_points[(itmp + 1) % lns].X, c.CR_points[itmp].Y - c.CR_points[(itmp + 1) % lns].Y));
                             if (itmp < c.Straight.Length && c.Straight[itmp])
@@ -157,6 +158,8 @@ namespace Geo
             float B = 0;
             float C = 0;
 
+            // A vertical line x = x1 has no slope.
+            if (x2 == x1) return Math.Abs(x3 - x1);
             m = (y2 - y1) / (x2 - x1);
             b = y1 - m * x1;
             A = -1 * m;
@@ -211,7 +214,7 @@ namespace Geo
 
         public static float getSlope(PointF P1, PointF P2)
         {
-            return (P2.Y - P1.Y) - ((P2.X - P1.X));
+            return (P2.Y - P1.Y) / ((P2.X - P1.X));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Geo
             double A = 0;
             double B = 0;
             double[] X2 = new double[data.Length];
-            double TempMultiple = 1;
+            double TempMultiple = 0;
             double TempInverse = 0;
 
             for (int i = 0; i < data.Length; i++)
@@ -53,13 +53,14 @@ namespace Geo
                 Result.Sum += data[i];
                 X2[i] = Math.Pow(data[i], 2);
                 A += X2[i];
-                TempMultiple = TempMultiple * data[i];
+                // The logarithms are summed, as a running product overflows on a long sample.
+                TempMultiple = TempMultiple + Math.Log(data[i]);
                 TempInverse = TempInverse + (1 / data[i]);
             }
             Result.Count = (uint)data.Length;
             double n = Result.Count;
             Result.Mean = Result.Sum / n;
-            Result.GeometricMean = Math.Pow(TempMultiple, 1 / n);
+            Result.GeometricMean = Math.Exp(TempMultiple / n);
             Result.HarmonicMean = 1 / (TempInverse / n);
             Result.Range = Result.Max - Result.Min;
 
@@ -122,7 +123,7 @@ namespace Geo
         {
             // algoritmus Source: Wikipedia
 
-            if (p >= 100.0d) return sortedData[sortedData.Length - 1];
+            if (p >= 100.0d || sortedData.Length == 1) return sortedData[sortedData.Length - 1];
 
             // Rank n = p/100·(N - 1) + 1, interpolated between its neighbours. For example, with N
             // = 10 and p = 25, n = 3.25, giving sorted[2] + 0.25·(sorted[3] - sorted[2]).

@@ -52,7 +52,7 @@ namespace Geo
                 {
                     for (int col = 0; col < item.SubItems.Count; col++)
                     {
-                        if (hit.SubItem.Tag == item.SubItems[col].Tag)
+                        if (hit.SubItem != null && hit.SubItem.Tag == item.SubItems[col].Tag)
                         {
                             selCol = col;
                             // Column 2 holds the id, which cannot be edited.
@@ -83,10 +83,10 @@ namespace Geo
                                 hit.SubItem.Text = colorText;
                                 hit.Item.UseItemStyleForSubItems = false;
                                 hit.SubItem.BackColor = color;
+                                // btnSave.Enabled also serves as the unsaved-changes flag checked in
+                                // EditRock_FormClosing.
+                                btnSave.Enabled = true;
                             }
-                            // btnSave.Enabled also serves as the unsaved-changes flag checked in
-                            // EditRock_FormClosing. It is set even when the dialog is cancelled.
-                            btnSave.Enabled = true;
                             break;
                         }
                     }
@@ -207,9 +207,8 @@ namespace Geo
                         int index = item.Index;
                         listView1.Items.RemoveAt(index);
                     }
+                    btnSave.Enabled = true;
                 }
-                // Set even when the user answers No, so the form then counts as changed.
-                btnSave.Enabled = true;
             }
         }
 

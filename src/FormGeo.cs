@@ -269,7 +269,7 @@ namespace Geo
                                     jump = curve.Name.Substring(0, 9);
                                 else jump = curve.Name;
                                 if(!SetPoint)
-                                    graphic.DrawString(jump, font1, new SolidBrush(Color.Red), p.X + 10, p.Y);
+                                    graphic.DrawString(jump, font1, Brushes.Red, p.X + 10, p.Y);
                                 ispainted = false;
                             }
                             index++;
@@ -368,9 +368,14 @@ namespace Geo
                         // L is the perimeter of the closed spline in pixels, the sum of all
                         // segment lengths.
                         curve.L = distance;
+                        p1.Dispose();
+                        p3.Dispose();
                     }
+                    brush.Dispose();
+                    p2.Dispose();
                 }
             }
+            font1.Dispose();
 
             // With a BoardCPV the form exists only to compute spline data during one paint. It
             // then closes itself.
@@ -633,12 +638,14 @@ namespace Geo
                         }
                         graphics_save.DrawLine(p1, actP.X, actP.Y, next.X, next.Y);
                     }
+                    p1.Dispose();
 
                 }
+                graphics_save.Dispose();
                 imgPhoto.Image = jpg;
                 ImageCodecInfo jpgInfo = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
                 EncoderParameters encParms = new EncoderParameters(1);
-                encParms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)120);
+                encParms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)100);
                 imgPhoto.Image.Save("Path.jpg", jpgInfo, encParms);
             }
             if (e.KeyData == Keys.Delete && b.AktCurve != null)
@@ -647,7 +654,7 @@ namespace Geo
                 // removing the whole active curve.
                 if (SetPointId > -1)
                 {
-                    b.AktCurve.points.Remove(b.AktCurve.points.ElementAt(SetPointId));
+                    b.AktCurve.points.RemoveAt(SetPointId);
                     imgPhoto.Invalidate();
                     SetPointId = -1;
                 }
@@ -661,6 +668,7 @@ namespace Geo
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         b.curves.Remove(b.AktCurve);
+                        b.AktCurve = null;
                         imgPhoto.Invalidate();
                     }
                 }

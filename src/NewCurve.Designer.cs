@@ -17,7 +17,8 @@ namespace Geo
             {
                 comboBox1.Items.Add(i.RockName);
             }
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+                comboBox1.SelectedIndex = 0;
             int n = 1;
             if (Board.Instance.curves != null)
                 n = Board.Instance.curves.Count + 1;

@@ -14,8 +14,8 @@ namespace Geo
         public Statistics()
         {
             InitializeComponent();
-            int dpi = Board.Instance.cpv_boards == null ? Board.Instance.DPI : Board.Instance.cpv_boards.First.Value.DPI;
-            values = new Func<Curve, float>[] { c => Curve.PixelToMm(c.D, dpi), c => c.T, c => Curve.PixelToMm(c.L, dpi), c => c.VL, c => c.Wadell, c => c.Wadell_s, c => c.Riley_s };
+            Func<Curve, int> dpi = c => Board.Instance.cpv_boards == null ? Board.Instance.DPI : Board.Instance.cpv_boards.First(b => b.curves.Contains(c)).DPI;
+            values = new Func<Curve, float>[] { c => Curve.PixelToMm(c.D, dpi(c)), c => c.T, c => Curve.PixelToMm(c.L, dpi(c)), c => c.VL, c => c.Wadell, c => c.Wadell_s, c => c.Riley_s };
             cbValue.SelectedIndex = 0;
         }
 

@@ -65,6 +65,11 @@ namespace Geo
             Assert.Same(c, Board.Instance.AktCurve);
             Assert.Equal("grain", c.Name);
             Assert.Equal(3, c.RtypeId);
+
+            // With no rock type yet the dialog still opens, with nothing chosen.
+            Board.Instance.rocks.Clear();
+            using (NewCurve dialog = new NewCurve())
+                Assert.Equal(-1, ((ComboBox)dialog.Controls["comboBox1"]).SelectedIndex);
         }
 
         /// <summary>

@@ -92,6 +92,16 @@ namespace Geo
             Assert.Equal(0, Cell("round", 6));
             Assert.True(Cell("notched", 6) > 0);
             Assert.InRange(Cell("notched", 5) + Cell("notched", 6) + Cell("notched", 7), Cell("notched", 4) * 0.999f, Cell("notched", 4) * 1.001f);
+
+            // A 4 by 4 square with a pocket in its top side from (3,4) down to (2,2) and up to (1,4):
+            // the hull edges, the closing one from (0,4) back to (0,0) too, stay convex.
+            Curve c = new Curve();
+            c.CR_points = new[] { new PointF(0, 0), new PointF(4, 0), new PointF(4, 4), new PointF(3, 4), new PointF(2, 2), new PointF(1, 4), new PointF(0, 4) };
+            c.Hullist = GrahamScan.getConvexHull(c.CR_points);
+            c.L = 14 + 2 * (float)Math.Sqrt(5);
+            Assert.Equal(12, CpvScan.getCPV(c).Item1, 4);
+            Assert.Equal(2f, CpvScan.getSlope(new PointF(1, 1), new PointF(2, 3)));
+            Assert.Equal(3f, CpvScan.distancePointToSegment(1, 0, 1, 5, 4, 2));
         }
 
         [Fact]

@@ -75,10 +75,16 @@ namespace Geo
             string[] before = File.ReadAllLines(rockDat);
             string asked = null;
             int rows = 0;
+            System.Exception blank = null;
             When<EditRock>(edit =>
             {
                 ((Button)Get(edit, "btnAdd")).PerformClick();
-                rows = ((ListView)Get(edit, "listView1")).Items.Count;
+                ListView view = (ListView)Get(edit, "listView1");
+                rows = view.Items.Count;
+                // A double-click on a selected row, right of its columns, hits no cell.
+                view.Items[0].Selected = true;
+                Rectangle row = view.Items[0].Bounds;
+                blank = Record.Exception(() => Call(view, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, view.Width - 10, row.Y + row.Height / 2, 0)));
                 Assert.False(((Button)Get(edit, "btnSave")).Enabled);
                 ((TextBox)Get(edit, "txbNewType")).Text = "Chalk";
                 ((Button)Get(edit, "btnAdd")).PerformClick();
@@ -90,6 +96,7 @@ namespace Geo
             });
             Click(geo, "rockTypesToolStripMenuItem_Click");
             Assert.Equal(4, rows);
+            Assert.Null(blank);
             Assert.StartsWith("You have unsaved changes!", asked);
             Assert.Equal(before, File.ReadAllLines(rockDat));
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Xunit;
 
 namespace Geo
@@ -34,6 +35,14 @@ namespace Geo
             Vector v = spline.ValueSebesseg(1);
             Assert.Equal(1, v.x, 4);
             Assert.Equal(1, v.y, 4);
+            // Across the wrap the closing segment's quotient (0,2) to (0,0) over one time unit.
+            foreach (float[] a in new[] { new float[] { 0, 1, -1 }, new float[] { 2.9999f, -1, -1 }, new float[] { 3, -1, -1 }, new float[] { 4, 1, -1 } })
+            {
+                Assert.Equal(a[1], spline.ValueSebesseg(a[0]).x, 2);
+                Assert.Equal(a[2], spline.ValueSebesseg(a[0]).y, 2);
+            }
+            Assert.Equal(spline.ValueGyorsulas(3.999f).x, spline.ValueGyorsulas(4).x, 1);
+            Assert.Equal(spline.ValueGyorsulas(3.999f).y, spline.ValueGyorsulas(4).y, 1);
             foreach (float t in new[] { 0.3f, 1.5f, 2.7f })
             {
                 float h = 0.01f;
@@ -57,6 +66,13 @@ namespace Geo
                 new[] { r.Mean, r.Min, r.Max, r.Range, r.StdDev, r.FirstQuartile, r.Median, r.ThirdQuartile, r.Skewness, r.Kurtosis }, new Near4());
             Assert.Equal(9.73, r.Percentile(0), 6);
             Assert.Equal(88.42, r.Percentile(100), 6);
+
+            d = new Descriptive(Enumerable.Repeat(20.0, 300).ToArray());
+            d.Analyze();
+            Assert.Equal(20, d.Result.GeometricMean, 6);
+            d = new Descriptive(new double[] { 5 });
+            d.Analyze();
+            Assert.Equal(new[] { 5.0, 5, 5 }, new[] { d.Result.Median, d.Result.FirstQuartile, d.Result.ThirdQuartile });
         }
 
         private class Near4 : IEqualityComparer<double>
