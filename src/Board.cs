@@ -23,7 +23,7 @@ namespace Geo
             FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + @"\rock.dat", FileMode.Open);
             StreamReader sr = new StreamReader(fs);
             string sor;
-            string[] line = new string[3];
+            string[] line;
             char[] spl = new char[] { ',' };
             while ((sor = sr.ReadLine()) != null)
             {

@@ -181,7 +181,7 @@ namespace Geo
 
         private void button1_Click(object sender, EventArgs e)
         {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            StringBuilder sb = new StringBuilder();
 
             foreach (ListViewItem item in listView1.Items)
             {

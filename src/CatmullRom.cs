@@ -22,7 +22,6 @@ namespace Geo
         /// </summary>
         public CatmullRom(Curve c0,LinkedList<Vector> pt0, float[] t0)
         {
-            pt = new LinkedList<Vector>();
             pt = pt0;
             tt = t0;
             c = c0;

@@ -75,7 +75,7 @@ namespace Geo
 
             lvRockTypes.FullRowSelect = true;
             lvRockTypes.GridLines = true;
-            string[] parts = { "", "", "" };
+            string[] parts;
 
             char[] delimiterChars = { '.' };
 
@@ -100,8 +100,7 @@ namespace Geo
                 parts = r.RockColor.Split(delimiterChars);
 
                 lvRockTypes.Items[i].UseItemStyleForSubItems = false;
-                Color color = new Color();
-                color = Color.FromArgb(Convert.ToInt16(parts[0]), Convert.ToInt16(parts[1]), Convert.ToInt16(parts[2]));
+                Color color = Color.FromArgb(Convert.ToInt16(parts[0]), Convert.ToInt16(parts[1]), Convert.ToInt16(parts[2]));
                 lvRockTypes.Items[i].SubItems[1].BackColor = color;
 
                 // Key is RockId, not the row index. Every later colour lookup uses .First() by id,
@@ -576,8 +575,6 @@ namespace Geo
                 e.DrawString("100", title_font, sb, end.X + 10, end.Y - 20);
 
                 //POINT KEY
-                char[] delimiterChars = { '.' };
-                string[] parts = { "", "", "" };
                 List<int> typeKey = new List<int>();
 
 

@@ -31,8 +31,8 @@ namespace Geo
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CurveSelection));
             this.listView1 = new System.Windows.Forms.ListView();
-            this.chName = (System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader());
-            this.chType = (System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader());
+            this.chName = new System.Windows.Forms.ColumnHeader();
+            this.chType = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 
             // listView1

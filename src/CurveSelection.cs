@@ -17,9 +17,9 @@ namespace Geo
             foreach (Curve curve in Board.Instance.curves)
             {
                 ListViewItem item = new ListViewItem(new string[] { curve.Name, Board.Instance.RtypeNameFromId(curve.RtypeId) });
-                // Casting both sides to object forces a reference comparison, so only the very
-                // curve that is current gets preselected.
-                if ((object)Board.Instance.AktCurve == (object)curve)
+                // Curve has no == of its own, so only the very curve that is current gets
+                // preselected.
+                if (Board.Instance.AktCurve == curve)
                     item.Selected = true;
                 if (curve.points.Count < 3)
                 {

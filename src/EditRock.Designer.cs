@@ -40,8 +40,8 @@ namespace Geo
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditRock));
             this.listView1 = new System.Windows.Forms.ListView();
-            this.chType = (System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader());
-            this.chColor = (System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader());
+            this.chType = new System.Windows.Forms.ColumnHeader();
+            this.chColor = new System.Windows.Forms.ColumnHeader();
             this.txbEdit = new System.Windows.Forms.TextBox();
             this.lblNewType = new System.Windows.Forms.Label();
             this.txbNewType = new System.Windows.Forms.TextBox();

@@ -17,8 +17,8 @@ namespace Geo
             FileStream fileStream = new FileStream(Application.StartupPath + "\\rock.dat", FileMode.Open);
             StreamReader reader = new StreamReader(fileStream);
             string line;
-            string[] fields = new string[3];
-            string[] rgb = new string[3];
+            string[] fields;
+            string[] rgb;
             char[] fieldSeparator = new char[] { ',' };
             char[] colorSeparator = new char[] { '.' };
             int row = 0;
@@ -79,7 +79,7 @@ namespace Geo
                             if (dialog.ShowDialog() == DialogResult.OK)
                             {
                                 Color color = dialog.Color;
-                                string colorText = string.Concat(new object[] { color.R, ".", color.G, ".", color.B });
+                                string colorText = color.R + "." + color.G + "." + color.B;
                                 hit.SubItem.Text = colorText;
                                 hit.Item.UseItemStyleForSubItems = false;
                                 hit.SubItem.BackColor = color;
@@ -103,7 +103,7 @@ namespace Geo
                 int count = listView1.Items.Count;
                 // txbNewColor is disabled, so its background changes only through btnCcolor_Click.
                 Color color = txbNewColor.BackColor;
-                string colorText = string.Concat(new object[] { color.R, ".", color.G, ".", color.B });
+                string colorText = color.R + "." + color.G + "." + color.B;
                 // Starts at the row count and moves up until no row uses that id. The whole list
                 // is scanned again after each step. With ids 0, 1 and 3 in three rows, 3 is taken,
                 // so the new id is 4.
@@ -167,11 +167,11 @@ namespace Geo
                 Color color = item.SubItems[1].BackColor;
                 // The line is written back in the same "id,name,R.G.B" layout the constructor
                 // reads. The colour comes from the cell's BackColor, not its text.
-                writer.WriteLine(string.Concat(new object[] { item.SubItems[2].Text, ",", item.SubItems[0].Text, ",", color.R, ".", color.G, ".", color.B }));
+                writer.WriteLine(item.SubItems[2].Text + "," + item.SubItems[0].Text + "," + color.R + "." + color.G + "." + color.B);
                 Rock rock = new Rock();
                 rock.RockId = Convert.ToInt16(item.SubItems[2].Text);
                 rock.RockName = item.SubItems[0].Text;
-                rock.RockColor = string.Concat(new object[] { color.R, ".", color.G, ".", color.B });
+                rock.RockColor = color.R + "." + color.G + "." + color.B;
                 Board.Instance.rocks.AddLast(rock);
             }
             writer.Close();

@@ -79,8 +79,7 @@ namespace Geo
 
         private void FormGeo_Load(object sender, EventArgs e)
         {
-            Size size = new Size();
-            size = geo.Size;
+            Size size = geo.Size;
             // The form takes the parent window's size, minus 40 pixels of height.
             size.Height = size.Height - 40;
             this.Size = size;
@@ -106,8 +105,8 @@ namespace Geo
                             double distance = 0;
                             int insert = -1;
                             int prev = b.AktCurve.points.Count - 1;
-                            System.Drawing.PointF pozy = b.AktCurve.points[0];
-                            System.Drawing.PointF pozx = b.AktCurve.points[1];
+                            PointF pozy = b.AktCurve.points[0];
+                            PointF pozx = b.AktCurve.points[1];
                             int Count = b.AktCurve.points.Count;
                             double ocR = 0;
                             float a = 0;
@@ -156,7 +155,7 @@ namespace Geo
                                 // click compete for the insertion point.
                                 if (a < c)
                                 {
-                                    distance = (float)Sin(ocR) * a;
+                                    distance = Sin(ocR) * a;
                                     if (ocR < min)
                                     {
                                         min = ocR;
@@ -215,7 +214,7 @@ namespace Geo
         {
             Graphics graphic = e.Graphics;
             char[] delimiterChars = { '.' };
-            string[] words = new string[3];
+            string[] words;
             bool ispainted = true;
             Font font1 = new Font("Arial", 10, FontStyle.Bold);
 
@@ -249,7 +248,7 @@ namespace Geo
                     // example "120.64.200". A missing rock for RtypeId or fewer than three parts
                     // stops painting here.
                     words = rock.RockColor.Split(delimiterChars);
-                    SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(Convert.ToInt16(words[0]), Convert.ToInt16(words[1]), Convert.ToInt16(words[2])));
+                    SolidBrush brush = new SolidBrush(Color.FromArgb(Convert.ToInt16(words[0]), Convert.ToInt16(words[1]), Convert.ToInt16(words[2])));
                     Pen p2 = new Pen(Color.Silver, 2);
                     // Holding B hides points and labels and draws the outlines three pixels wide.
                     if (curve.points != null && NoBuci == false)
@@ -283,8 +282,7 @@ namespace Geo
                         // the sign of Curvature and the inflection points mean the same on every
                         // curve. The reversal changes curve.points in place, which also shifts the
                         // indices used by point dragging and deletion.
-                        bool order = false;
-                        order = IsClockwise(curve.points);
+                        bool order = IsClockwise(curve.points);
                         if (order)
                         {
                             curve.points.Reverse();
@@ -335,7 +333,7 @@ namespace Geo
                         float distance = 0f;
                         int F = 0;
                         int helper = 0;
-                        PointF next = new System.Drawing.PointF();
+                        PointF next = new PointF();
                         // Each spline point is joined to the next one. The last point is joined
                         // back to CR_points[0], so L includes the closing segment.
                         foreach (PointF actP in curve.CR_points)
@@ -400,7 +398,6 @@ namespace Geo
             int y = N - 1;
             prev_ocR = R[y];
             current_ocR = R[x];
-            x = 0;
             for (; x < N; x++)
             {
                 int z = (x + 1) % N;
@@ -427,10 +424,9 @@ namespace Geo
             float x1 = 0;
             float x2 = 0;
             int i0 = 0;
-            int im1 = N - 1 - 0;
+            int im1 = N - 1;
             x1 = (float)Sqrt(P[im1].X * P[im1].X + P[im1].Y * P[im1].Y);
             x0 = (float)Sqrt(P[i0].X * P[i0].X + P[i0].Y * P[i0].Y);
-            i0 = 0;
             for (; i0 < N; i0++)
             {
                 int i1 = (i0 + 1) % N;
@@ -457,7 +453,6 @@ namespace Geo
             int N = P.Length;
             int i0 = 0;
             int im1 = N - 1;
-            i0 = 0;
             for (; i0 < N; i0++)
             {
                 if ((P[im1].Y > 0 && P[i0].Y < 0) || P[im1].Y < 0 && P[i0].Y > 0)
@@ -480,7 +475,6 @@ namespace Geo
             int N = P.Length;
             int i0 = 0;
             int im1 = N - 1;
-            i0 = 0;
             for (; i0 < N; i0++)
             {
                 if ((P[im1] > 0 && P[i0] < 0) || P[im1] < 0 && P[i0] > 0)
@@ -606,7 +600,7 @@ namespace Geo
                 // the current working directory.
                 Graphics graphics_save = Graphics.FromImage(jpg);
                 char[] delimiterChars = { '.' };
-                string[] words = new string[3];
+                string[] words;
                 
                 LinkedList<Curve> curves;
                 if (bcpv == null) curves = b.curves;
@@ -623,7 +617,7 @@ namespace Geo
                             rock = s;
                     }
                     words = rock.RockColor.Split(delimiterChars);
-                    System.Drawing.PointF next = new System.Drawing.PointF();
+                    PointF next = new PointF();
                     Pen p1 = new Pen(Color.FromArgb(Convert.ToInt16(words[0]), Convert.ToInt16(words[1]), Convert.ToInt16(words[2])), 3);
                     int F = 0;
                     foreach (PointF actP in curve.CR_points)
@@ -645,7 +639,7 @@ namespace Geo
                 imgPhoto.Image = jpg;
                 ImageCodecInfo jpgInfo = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
                 EncoderParameters encParms = new EncoderParameters(1);
-                encParms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)100);
+                encParms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
                 imgPhoto.Image.Save("Path.jpg", jpgInfo, encParms);
             }
             if (e.KeyData == Keys.Delete && b.AktCurve != null)
@@ -665,7 +659,7 @@ namespace Geo
                     MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                     DialogResult result;
                     result = MessageBox.Show(this, message, caption, buttons, MessageBoxIcon.Question);
-                    if (result == System.Windows.Forms.DialogResult.Yes)
+                    if (result == DialogResult.Yes)
                     {
                         b.curves.Remove(b.AktCurve);
                         b.AktCurve = null;
@@ -678,7 +672,7 @@ namespace Geo
             {
 
                 EditCurve ec = new EditCurve();
-                if (ec.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (ec.ShowDialog() == DialogResult.OK)
                 {
                     imgPhoto.Invalidate();
 
