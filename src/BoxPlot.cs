@@ -64,7 +64,7 @@ namespace Geo
         /// <summary>
         /// Places the box points at x = 10, 20, 30, ... in series order.
         /// </summary>
-        private void chart1_Customize(object sender, EventArgs e)
+        private void chrBox_Customize(object sender, EventArgs e)
         {
             int number = 10;
             // Change x value of the datapoints

@@ -28,7 +28,7 @@ namespace Geo
         /// </summary>
         private void InitializeComponent()
         {
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvResults = new System.Windows.Forms.ListView();
             this.chName = new System.Windows.Forms.ColumnHeader();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chL = new System.Windows.Forms.ColumnHeader();
@@ -43,14 +43,14 @@ namespace Geo
             this.chWaddellS = new System.Windows.Forms.ColumnHeader();
             this.btnCPV = new System.Windows.Forms.Button();
             this.btnRate = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnCopy = new System.Windows.Forms.Button();
             this.btnStatistics = new System.Windows.Forms.Button();
             this.btnRound = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // listView1
+            // lvResults
             // 
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvResults.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chName,
             this.chType,
             this.chD,
@@ -63,15 +63,15 @@ namespace Geo
             this.chWaddellR,
             this.chWaddellS,
             this.chRileyS});
-            this.listView1.FullRowSelect = true;
-            this.listView1.GridLines = true;
-            this.listView1.Location = new System.Drawing.Point(12, 58);
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(965, 500);
-            this.listView1.TabIndex = 1;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
-            this.listView1.VirtualListSize = 10;
+            this.lvResults.FullRowSelect = true;
+            this.lvResults.GridLines = true;
+            this.lvResults.Location = new System.Drawing.Point(12, 58);
+            this.lvResults.Name = "lvResults";
+            this.lvResults.Size = new System.Drawing.Size(965, 500);
+            this.lvResults.TabIndex = 1;
+            this.lvResults.UseCompatibleStateImageBehavior = false;
+            this.lvResults.View = System.Windows.Forms.View.Details;
+            this.lvResults.VirtualListSize = 10;
             // 
             // chName
             // 
@@ -158,15 +158,15 @@ namespace Geo
             this.btnRate.UseVisualStyleBackColor = true;
             this.btnRate.Click += new System.EventHandler(this.btnRate_Click);
             // 
-            // button1
+            // btnCopy
             // 
-            this.button1.Location = new System.Drawing.Point(827, 32);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(150, 20);
-            this.button1.TabIndex = 5;
-            this.button1.Text = "Copy to clipboard";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnCopy.Location = new System.Drawing.Point(827, 32);
+            this.btnCopy.Name = "btnCopy";
+            this.btnCopy.Size = new System.Drawing.Size(150, 20);
+            this.btnCopy.TabIndex = 5;
+            this.btnCopy.Text = "Copy to clipboard";
+            this.btnCopy.UseVisualStyleBackColor = true;
+            this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // btnStatistics
             // 
@@ -176,7 +176,7 @@ namespace Geo
             this.btnStatistics.TabIndex = 6;
             this.btnStatistics.Text = "Statistics";
             this.btnStatistics.UseVisualStyleBackColor = true;
-            this.btnStatistics.Click += new System.EventHandler(this.btnBoxPlot_Click);
+            this.btnStatistics.Click += new System.EventHandler(this.btnStatistics_Click);
             // 
             // btnRound
             // 
@@ -195,10 +195,10 @@ namespace Geo
             this.ClientSize = new System.Drawing.Size(989, 571);
             this.Controls.Add(this.btnRound);
             this.Controls.Add(this.btnStatistics);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnCopy);
             this.Controls.Add(this.btnRate);
             this.Controls.Add(this.btnCPV);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvResults);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "CalculateCurves";
             this.Text = "Results";
@@ -207,7 +207,7 @@ namespace Geo
 
         #endregion
 
-        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ListView lvResults;
         private System.Windows.Forms.ColumnHeader chName;
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chL;
@@ -218,7 +218,7 @@ namespace Geo
         private System.Windows.Forms.ColumnHeader chArea;
         private System.Windows.Forms.Button btnCPV;
         private System.Windows.Forms.Button btnRate;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnCopy;
         private System.Windows.Forms.ColumnHeader chVP;
         private System.Windows.Forms.ColumnHeader chWaddellR;
         private System.Windows.Forms.ColumnHeader chRileyS;

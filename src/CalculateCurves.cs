@@ -54,7 +54,7 @@ namespace Geo
                     ListViewItem lvi = new ListViewItem(new string[] { c.Name, Board.Instance.RtypeNameFromId(c.RtypeId),
                     "", "", "", "", "", "", "", "", "", "", "", "", ""});
 
-                    listView1.Items.Add(lvi);
+                    lvResults.Items.Add(lvi);
 
                     // Order matters: the hull feeds the diameter, and getCPV reads Hullist.
                     if (c.Changed)
@@ -67,7 +67,7 @@ namespace Geo
                         c.D = RotatingCalipers.getDiameter(c.Hullist.ToArray()); // Diameter of convex hull                       
                     }
 
-                    listView1.Items[lvNum].SubItems[2].Text = Curve.PixelToMm(c.D, dpi).ToString();
+                    lvResults.Items[lvNum].SubItems[2].Text = Curve.PixelToMm(c.D, dpi).ToString();
 
                     if (c.Changed)
                     {
@@ -83,8 +83,8 @@ namespace Geo
                     else if (maxDiameter >= 16 && maxDiameter < 32) c.T4 = c.T;
                     else if (maxDiameter >= 32) c.T5 = c.T;
 
-                    listView1.Items[lvNum].SubItems[3].Text = c.T.ToString();
-                    listView1.Items[lvNum].SubItems[4].Text = Curve.PixelToMm(c.L, dpi).ToString();
+                    lvResults.Items[lvNum].SubItems[3].Text = c.T.ToString();
+                    lvResults.Items[lvNum].SubItems[4].Text = Curve.PixelToMm(c.L, dpi).ToString();
                     
                     if (c.Changed)
                     {
@@ -93,13 +93,13 @@ namespace Geo
                         c.Concave_l = t.Item2;
                         c.Straight_l = t.Item3;
                     }
-                    listView1.Items[lvNum].SubItems[5].Text = Curve.PixelToMm(c.Convex_l, dpi).ToString();
-                    listView1.Items[lvNum].SubItems[6].Text = Curve.PixelToMm(c.Concave_l, dpi).ToString();
-                    listView1.Items[lvNum].SubItems[7].Text = Curve.PixelToMm(c.Straight_l, dpi).ToString();
+                    lvResults.Items[lvNum].SubItems[5].Text = Curve.PixelToMm(c.Convex_l, dpi).ToString();
+                    lvResults.Items[lvNum].SubItems[6].Text = Curve.PixelToMm(c.Concave_l, dpi).ToString();
+                    lvResults.Items[lvNum].SubItems[7].Text = Curve.PixelToMm(c.Straight_l, dpi).ToString();
 
                     // A ratio of two pixel lengths, so it has no unit and needs no DPI.
                     c.VL = c.Convex_l / c.L;
-                    listView1.Items[lvNum].SubItems[8].Text = c.VL.ToString();
+                    lvResults.Items[lvNum].SubItems[8].Text = c.VL.ToString();
 
                     // Wadell's roundness
                     // Wadell, H. 1932  "Volume, Shape and Roundness of Rock Particles"
@@ -135,7 +135,7 @@ namespace Geo
                         }
                         c.Wadell = curvatureSum / nCurvature / c.IncircleR;
                     }
-                    listView1.Items[lvNum].SubItems[9].Text = c.Wadell.ToString();
+                    lvResults.Items[lvNum].SubItems[9].Text = c.Wadell.ToString();
 
 
                     // Wadell sphericity
@@ -146,13 +146,13 @@ namespace Geo
                     // n is the diameter of a circle with area T. For example, T = π mm² gives n =
                     // 2, which is then divided by the diameter in mm.
                     c.Wadell_s = n / Curve.PixelToMm(c.D, dpi);
-                    listView1.Items[lvNum].SubItems[10].Text = c.Wadell_s.ToString();
+                    lvResults.Items[lvNum].SubItems[10].Text = c.Wadell_s.ToString();
 
                     // Riley Sphericity
                     // Riley, N.A. 1941 "Projection Sphericity"
                     // Journal of Sedimentary Petrology, 11
                     c.Riley_s = (c.IncircleR * 2) / c.D;
-                    listView1.Items[lvNum].SubItems[11].Text = c.Riley_s.ToString();
+                    lvResults.Items[lvNum].SubItems[11].Text = c.Riley_s.ToString();
 
                     // lvNum runs across all boards, so it keeps matching the row just added.
                     lvNum++;
@@ -179,11 +179,11 @@ namespace Geo
             form.Show();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnCopy_Click(object sender, EventArgs e)
         {
             StringBuilder sb = new StringBuilder();
 
-            foreach (ListViewItem item in listView1.Items)
+            foreach (ListViewItem item in lvResults.Items)
             {
                 foreach (ListViewItem.ListViewSubItem subitem in item.SubItems)
                 {
@@ -197,7 +197,7 @@ namespace Geo
             Clipboard.SetDataObject(sb.ToString());
         }
 
-        private void btnBoxPlot_Click(object sender, EventArgs e)
+        private void btnStatistics_Click(object sender, EventArgs e)
         {
             Statistics form = new Statistics();
             form.Show();

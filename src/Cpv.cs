@@ -50,8 +50,8 @@ namespace Geo
         ColumnHeader chType;
         ColumnHeader chColor;
         ColumnHeader chId;
-        RadioButton rb1;
-        RadioButton rb2;
+        RadioButton rbDiameter;
+        RadioButton rbRockType;
         PictureBox pbCPV;
         Label lblTitle;
         TextBox txbTitle;
@@ -399,12 +399,12 @@ namespace Geo
         }
 
         /// <summary>
-        /// Only rb1 is wired; rb2 flips it, so this single handler covers both modes. Diameter mode
-        /// disables the rock list and the all-types button.
+        /// Only rbDiameter is wired; rbRockType flips it, so this single handler covers both modes.
+        /// Diameter mode disables the rock list and the all-types button.
         /// </summary>
-        void rb1_CheckedChanged(object sender, EventArgs e)
+        void rbDiameter_CheckedChanged(object sender, EventArgs e)
         {
-            if (!rb1.Checked)
+            if (!rbDiameter.Checked)
             {
                 lvRockTypes.Enabled = !allRockType;
                 lbDiameters.Enabled = false;
@@ -581,7 +581,7 @@ namespace Geo
 
                 // Diameter mode: all points are circles coloured by rock, and only the chosen size
                 // class is shown.
-                if (rb1.Checked)
+                if (rbDiameter.Checked)
                 {
                     CpvPoint[] cvpp_array = CPV_list.Where(a => a.Size == selectedDiameter).ToArray();
                     foreach(CpvPoint cvpp in cvpp_array)
@@ -635,7 +635,7 @@ namespace Geo
 
                 // Rock-colour legend for diameter mode or all-types mode. Selected-type mode draws
                 // its own below.
-                if (rb1.Checked || allRockType)
+                if (rbDiameter.Checked || allRockType)
                 {
                     foreach (int rk in typeKey)
                     {
@@ -650,7 +650,7 @@ namespace Geo
                     }
                 }
 
-                if (!rb1.Checked)
+                if (!rbDiameter.Checked)
                 {
                     
                     Color tmpColor = new Color();
@@ -749,8 +749,8 @@ namespace Geo
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chColor = new System.Windows.Forms.ColumnHeader();
             this.chId = new System.Windows.Forms.ColumnHeader();
-            this.rb1 = new System.Windows.Forms.RadioButton();
-            this.rb2 = new System.Windows.Forms.RadioButton();
+            this.rbDiameter = new System.Windows.Forms.RadioButton();
+            this.rbRockType = new System.Windows.Forms.RadioButton();
             this.pbCPV = new System.Windows.Forms.PictureBox();
             this.lblTitle = new System.Windows.Forms.Label();
             this.txbTitle = new System.Windows.Forms.TextBox();
@@ -804,30 +804,30 @@ namespace Geo
             // 
             this.chId.Text = "Id";
             // 
-            // rb1
+            // rbDiameter
             // 
-            this.rb1.AutoSize = true;
-            this.rb1.Checked = true;
-            this.rb1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.rb1.Location = new System.Drawing.Point(11, 8);
-            this.rb1.Name = "rb1";
-            this.rb1.Size = new System.Drawing.Size(162, 28);
-            this.rb1.TabIndex = 2;
-            this.rb1.TabStop = true;
-            this.rb1.Text = "Plot by diameter";
-            this.rb1.UseVisualStyleBackColor = true;
-            this.rb1.CheckedChanged += new System.EventHandler(this.rb1_CheckedChanged);
+            this.rbDiameter.AutoSize = true;
+            this.rbDiameter.Checked = true;
+            this.rbDiameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.rbDiameter.Location = new System.Drawing.Point(11, 8);
+            this.rbDiameter.Name = "rbDiameter";
+            this.rbDiameter.Size = new System.Drawing.Size(162, 28);
+            this.rbDiameter.TabIndex = 2;
+            this.rbDiameter.TabStop = true;
+            this.rbDiameter.Text = "Plot by diameter";
+            this.rbDiameter.UseVisualStyleBackColor = true;
+            this.rbDiameter.CheckedChanged += new System.EventHandler(this.rbDiameter_CheckedChanged);
             // 
-            // rb2
+            // rbRockType
             // 
-            this.rb2.AutoSize = true;
-            this.rb2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.rb2.Location = new System.Drawing.Point(11, 185);
-            this.rb2.Name = "rb2";
-            this.rb2.Size = new System.Drawing.Size(165, 28);
-            this.rb2.TabIndex = 3;
-            this.rb2.Text = "Plot by rock type";
-            this.rb2.UseVisualStyleBackColor = true;
+            this.rbRockType.AutoSize = true;
+            this.rbRockType.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.rbRockType.Location = new System.Drawing.Point(11, 185);
+            this.rbRockType.Name = "rbRockType";
+            this.rbRockType.Size = new System.Drawing.Size(165, 28);
+            this.rbRockType.TabIndex = 3;
+            this.rbRockType.Text = "Plot by rock type";
+            this.rbRockType.UseVisualStyleBackColor = true;
             // 
             // pbCPV
             // 
@@ -889,8 +889,8 @@ namespace Geo
             this.Controls.Add(this.txbTitle);
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.pbCPV);
-            this.Controls.Add(this.rb2);
-            this.Controls.Add(this.rb1);
+            this.Controls.Add(this.rbRockType);
+            this.Controls.Add(this.rbDiameter);
             this.Controls.Add(this.lvRockTypes);
             this.Controls.Add(this.lbDiameters);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -30,26 +30,26 @@ namespace Geo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CurveSelection));
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvCurves = new System.Windows.Forms.ListView();
             this.chName = new System.Windows.Forms.ColumnHeader();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 
-            // listView1
+            // lvCurves
             // 
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvCurves.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chName,
             this.chType});
-            this.listView1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.listView1.FullRowSelect = true;
-            this.listView1.Location = new System.Drawing.Point(13, 13);
-            this.listView1.MultiSelect = false;
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(453, 510);
-            this.listView1.TabIndex = 0;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
-            this.listView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDoubleClick);
+            this.lvCurves.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.lvCurves.FullRowSelect = true;
+            this.lvCurves.Location = new System.Drawing.Point(13, 13);
+            this.lvCurves.MultiSelect = false;
+            this.lvCurves.Name = "lvCurves";
+            this.lvCurves.Size = new System.Drawing.Size(453, 510);
+            this.lvCurves.TabIndex = 0;
+            this.lvCurves.UseCompatibleStateImageBehavior = false;
+            this.lvCurves.View = System.Windows.Forms.View.Details;
+            this.lvCurves.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvCurves_MouseDoubleClick);
             // 
             // chName
             // 
@@ -67,7 +67,7 @@ namespace Geo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(479, 535);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvCurves);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "CurveSelection";
@@ -78,7 +78,7 @@ namespace Geo
 
         #endregion
 
-        private ListView listView1;
+        private ListView lvCurves;
         private ColumnHeader chName;
         private ColumnHeader chType;
     }

@@ -10,8 +10,8 @@ namespace Geo
         public CurveSelection()
         {
             InitializeComponent();
-            listView1.FullRowSelect = true;
-            listView1.GridLines = true;
+            lvCurves.FullRowSelect = true;
+            lvCurves.GridLines = true;
             // Rows are added in the order of Board.Instance.curves. The double-click handler
             // depends on this to map a row position back to a curve.
             foreach (Curve curve in Board.Instance.curves)
@@ -28,16 +28,16 @@ namespace Geo
                     item.UseItemStyleForSubItems = false;
                     item.BackColor = Color.Red;
                 }
-                listView1.Items.Add(item);
+                lvCurves.Items.Add(item);
             }
         }
 
-        private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void lvCurves_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Counts rows so the selected row's position can index the curve list in the same
             // order.
             int index = 0;
-            foreach (ListViewItem item in listView1.Items)
+            foreach (ListViewItem item in lvCurves.Items)
             {
                 if (item.Selected)
                 {

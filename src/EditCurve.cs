@@ -13,7 +13,7 @@ namespace Geo
             Text = "Edit curve";
             btnNewCurve.Text = "OK";
             txbCurveName.Text = Board.Instance.AktCurve.Name;
-            comboBox1.SelectedItem = Board.Instance.RtypeNameFromId(Board.Instance.AktCurve.RtypeId);
+            cbRockType.SelectedItem = Board.Instance.RtypeNameFromId(Board.Instance.AktCurve.RtypeId);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

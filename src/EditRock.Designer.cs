@@ -7,7 +7,7 @@ namespace Geo
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ListView lvRockTypes;
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chColor;
         private System.Windows.Forms.TextBox txbEdit;
@@ -39,7 +39,7 @@ namespace Geo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditRock));
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvRockTypes = new System.Windows.Forms.ListView();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chColor = new System.Windows.Forms.ColumnHeader();
             this.txbEdit = new System.Windows.Forms.TextBox();
@@ -54,21 +54,21 @@ namespace Geo
             this.gbAddType.SuspendLayout();
             this.SuspendLayout();
             // 
-            // listView1
+            // lvRockTypes
             // 
-            this.listView1.BackColor = System.Drawing.SystemColors.Window;
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvRockTypes.BackColor = System.Drawing.SystemColors.Window;
+            this.lvRockTypes.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chType,
             this.chColor});
-            this.listView1.ForeColor = System.Drawing.SystemColors.MenuText;
-            this.listView1.Location = new System.Drawing.Point(12, 12);
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(240, 289);
-            this.listView1.TabIndex = 0;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
-            this.listView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView1_KeyDown);
-            this.listView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDoubleClick);
+            this.lvRockTypes.ForeColor = System.Drawing.SystemColors.MenuText;
+            this.lvRockTypes.Location = new System.Drawing.Point(12, 12);
+            this.lvRockTypes.Name = "lvRockTypes";
+            this.lvRockTypes.Size = new System.Drawing.Size(240, 289);
+            this.lvRockTypes.TabIndex = 0;
+            this.lvRockTypes.UseCompatibleStateImageBehavior = false;
+            this.lvRockTypes.View = System.Windows.Forms.View.Details;
+            this.lvRockTypes.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvRockTypes_KeyDown);
+            this.lvRockTypes.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvRockTypes_MouseDoubleClick);
             // 
             // chType
             // 
@@ -169,7 +169,7 @@ namespace Geo
             this.Controls.Add(this.gbAddType);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.txbEdit);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvRockTypes);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "EditRock";

@@ -11,8 +11,8 @@ namespace Geo
         public EditRock()
         {
             InitializeComponent();
-            listView1.FullRowSelect = true;
-            listView1.GridLines = true;
+            lvRockTypes.FullRowSelect = true;
+            lvRockTypes.GridLines = true;
             // FileMode.Open throws if rock.dat is missing. Each line is read as "id,name,R.G.B".
             FileStream fileStream = new FileStream(Application.StartupPath + "\\rock.dat", FileMode.Open);
             StreamReader reader = new StreamReader(fileStream);
@@ -28,25 +28,25 @@ namespace Geo
                 // Rows are reordered to name, colour, id. There are only two column headers, so
                 // the id sits in a third sub-item that is not shown.
                 ListViewItem item = new ListViewItem(new string[] { fields[1], fields[2], fields[0] });
-                listView1.Items.Add(item);
-                listView1.Items[row].SubItems[0].Tag = row;
-                listView1.Items[row].SubItems[1].Tag = row + 1;
+                lvRockTypes.Items.Add(item);
+                lvRockTypes.Items[row].SubItems[0].Tag = row;
+                lvRockTypes.Items[row].SubItems[1].Tag = row + 1;
                 // The colour parts are separated by dots. Color.FromArgb throws if a part falls
                 // outside 0 to 255.
                 rgb = fields[2].Split(colorSeparator);
-                listView1.Items[row].UseItemStyleForSubItems = false;
+                lvRockTypes.Items[row].UseItemStyleForSubItems = false;
                 Color color = Color.FromArgb(Convert.ToInt16(rgb[0]), Convert.ToInt16(rgb[1]), Convert.ToInt16(rgb[2]));
-                listView1.Items[row].SubItems[1].BackColor = color;
+                lvRockTypes.Items[row].SubItems[1].BackColor = color;
                 row++;
             }
             reader.Close();
             fileStream.Close();
         }
 
-        private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void lvRockTypes_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            ListViewHitTestInfo hit = listView1.HitTest(e.X, e.Y);
-            foreach (ListViewItem item in listView1.Items)
+            ListViewHitTestInfo hit = lvRockTypes.HitTest(e.X, e.Y);
+            foreach (ListViewItem item in lvRockTypes.Items)
             {
                 if (item.Selected)
                 {
@@ -62,8 +62,8 @@ namespace Geo
                             // cell. Column 1, the colour, opens a colour dialog instead.
                             if (col % 2 == 0)
                             {
-                                txbEdit.Left = listView1.Left + hit.SubItem.Bounds.Left + 3;
-                                txbEdit.Top = listView1.Top + hit.SubItem.Bounds.Top;
+                                txbEdit.Left = lvRockTypes.Left + hit.SubItem.Bounds.Left + 3;
+                                txbEdit.Top = lvRockTypes.Top + hit.SubItem.Bounds.Top;
                                 txbEdit.Width = hit.SubItem.Bounds.Width;
                                 txbEdit.Text = hit.SubItem.Text;
                                 txbEdit.Visible = true;
@@ -100,7 +100,7 @@ namespace Geo
             if (txbNewType.Text != "")
             {
                 btnSave.Enabled = true;
-                int count = listView1.Items.Count;
+                int count = lvRockTypes.Items.Count;
                 // txbNewColor is disabled, so its background changes only through btnCcolor_Click.
                 Color color = txbNewColor.BackColor;
                 string colorText = color.R + "." + color.G + "." + color.B;
@@ -112,7 +112,7 @@ namespace Geo
                 while (!unique)
                 {
                     unique = true;
-                    foreach (ListViewItem item in listView1.Items)
+                    foreach (ListViewItem item in lvRockTypes.Items)
                     {
                         if (item.SubItems[2].Text == newId.ToString())
                         {
@@ -122,11 +122,11 @@ namespace Geo
                     }
                 }
                 ListViewItem newItem = new ListViewItem(new string[] { txbNewType.Text, colorText, newId.ToString() });
-                listView1.Items.Add(newItem);
-                listView1.Items[count].UseItemStyleForSubItems = false;
-                listView1.Items[count].SubItems[1].BackColor = txbNewColor.BackColor;
-                listView1.Items[count].SubItems[0].Tag = count;
-                listView1.Items[count].SubItems[1].Tag = count + 1;
+                lvRockTypes.Items.Add(newItem);
+                lvRockTypes.Items[count].UseItemStyleForSubItems = false;
+                lvRockTypes.Items[count].SubItems[1].BackColor = txbNewColor.BackColor;
+                lvRockTypes.Items[count].SubItems[0].Tag = count;
+                lvRockTypes.Items[count].SubItems[1].Tag = count + 1;
             }
         }
 
@@ -144,10 +144,10 @@ namespace Geo
             txbEdit.Visible = false;
             // Writes to the column recorded in selCol by the double-click handler, on the first
             // selected row.
-            string oldText = listView1.SelectedItems[0].SubItems[selCol].Text;
+            string oldText = lvRockTypes.SelectedItems[0].SubItems[selCol].Text;
             if (oldText != txbEdit.Text)
             {
-                listView1.SelectedItems[0].SubItems[selCol].Text = txbEdit.Text;
+                lvRockTypes.SelectedItems[0].SubItems[selCol].Text = txbEdit.Text;
                 btnSave.Enabled = true;
             }
         }
@@ -162,7 +162,7 @@ namespace Geo
             // list.
             FileStream fileStream = new FileStream(Application.StartupPath + "\\rock.dat", FileMode.Create, FileAccess.Write, FileShare.None);
             StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
-            foreach (ListViewItem item in listView1.Items)
+            foreach (ListViewItem item in lvRockTypes.Items)
             {
                 Color color = item.SubItems[1].BackColor;
                 // The line is written back in the same "id,name,R.G.B" layout the constructor
@@ -192,9 +192,9 @@ namespace Geo
             }
         }
 
-        private void listView1_KeyDown(object sender, KeyEventArgs e)
+        private void lvRockTypes_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Delete && listView1.SelectedItems.Count != 0)
+            if (e.KeyData == Keys.Delete && lvRockTypes.SelectedItems.Count != 0)
             {
                 string message = "Biztosan el kívánja távolítani az összes kijelölt kőzettípust?";
                 string caption = "Törlés";
@@ -202,10 +202,10 @@ namespace Geo
                 DialogResult result = MessageBox.Show(this, message, caption, buttons, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    foreach (ListViewItem item in listView1.SelectedItems)
+                    foreach (ListViewItem item in lvRockTypes.SelectedItems)
                     {
                         int index = item.Index;
-                        listView1.Items.RemoveAt(index);
+                        lvRockTypes.Items.RemoveAt(index);
                     }
                     btnSave.Enabled = true;
                 }

@@ -15,10 +15,10 @@ namespace Geo
             InitializeComponent();
             foreach (Rock i in Board.Instance.rocks)
             {
-                comboBox1.Items.Add(i.RockName);
+                cbRockType.Items.Add(i.RockName);
             }
-            if (comboBox1.Items.Count > 0)
-                comboBox1.SelectedIndex = 0;
+            if (cbRockType.Items.Count > 0)
+                cbRockType.SelectedIndex = 0;
             int n = 1;
             if (Board.Instance.curves != null)
                 n = Board.Instance.curves.Count + 1;
@@ -27,13 +27,13 @@ namespace Geo
 
         private void btnNewCurve_Click(object sender, EventArgs e)
         {
-            if (txbCurveName.Text == "" || comboBox1.SelectedItem == null)
+            if (txbCurveName.Text == "" || cbRockType.SelectedItem == null)
                 MessageBox.Show("Invalid value!");
             else
             {
                 foreach (Rock r in Board.Instance.rocks)
                 {
-                    if (r.RockName == comboBox1.SelectedItem.ToString())
+                    if (r.RockName == cbRockType.SelectedItem.ToString())
                         RockT = r;
                 }
                 Curvename = txbCurveName.Text;

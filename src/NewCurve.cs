@@ -35,7 +35,7 @@ namespace Geo
             this.txbCurveName = new System.Windows.Forms.TextBox();
             this.btnNewCurve = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.comboBox1 = new System.Windows.Forms.ComboBox();
+            this.cbRockType = new System.Windows.Forms.ComboBox();
             this.lblCurveType = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -76,14 +76,14 @@ namespace Geo
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // comboBox1
+            // cbRockType
             // 
-            this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new System.Drawing.Point(76, 48);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new System.Drawing.Size(170, 21);
-            this.comboBox1.TabIndex = 9;
+            this.cbRockType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbRockType.FormattingEnabled = true;
+            this.cbRockType.Location = new System.Drawing.Point(76, 48);
+            this.cbRockType.Name = "cbRockType";
+            this.cbRockType.Size = new System.Drawing.Size(170, 21);
+            this.cbRockType.TabIndex = 9;
             // 
             // lblCurveType
             // 
@@ -101,7 +101,7 @@ namespace Geo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(284, 138);
             this.Controls.Add(this.lblCurveType);
-            this.Controls.Add(this.comboBox1);
+            this.Controls.Add(this.cbRockType);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblCurveName);
             this.Controls.Add(this.txbCurveName);
@@ -124,7 +124,7 @@ namespace Geo
         /// The drop-down list style lets the user pick only a listed rock name, never type free
         /// text.
         /// </summary>
-        protected System.Windows.Forms.ComboBox comboBox1;
+        protected System.Windows.Forms.ComboBox cbRockType;
         private System.Windows.Forms.Label lblCurveType;
     }
 }

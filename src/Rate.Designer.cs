@@ -28,7 +28,7 @@ namespace Geo
         /// </summary>
         private void InitializeComponent()
         {
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvRate = new System.Windows.Forms.ListView();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chT1 = new System.Windows.Forms.ColumnHeader();
             this.chT2 = new System.Windows.Forms.ColumnHeader();
@@ -37,23 +37,23 @@ namespace Geo
             this.chT5 = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 
-            // listView1
+            // lvRate
             // 
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvRate.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chType,
             this.chT1,
             this.chT2,
             this.chT3,
             this.chT4,
             this.chT5});
-            this.listView1.FullRowSelect = true;
-            this.listView1.GridLines = true;
-            this.listView1.Location = new System.Drawing.Point(12, 12);
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(576, 276);
-            this.listView1.TabIndex = 1;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
+            this.lvRate.FullRowSelect = true;
+            this.lvRate.GridLines = true;
+            this.lvRate.Location = new System.Drawing.Point(12, 12);
+            this.lvRate.Name = "lvRate";
+            this.lvRate.Size = new System.Drawing.Size(576, 276);
+            this.lvRate.TabIndex = 1;
+            this.lvRate.UseCompatibleStateImageBehavior = false;
+            this.lvRate.View = System.Windows.Forms.View.Details;
             // 
             // chType
             // 
@@ -90,7 +90,7 @@ namespace Geo
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(600, 300);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvRate);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "Rate";
             this.Text = "Quantitative composition";
@@ -99,7 +99,7 @@ namespace Geo
 
         #endregion
 
-        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ListView lvRate;
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chT1;
         private System.Windows.Forms.ColumnHeader chT2;

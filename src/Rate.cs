@@ -23,7 +23,7 @@ namespace Geo
                     float sum = groups.Sum(h => h.Item2.Sum(area));
                     item.SubItems.Add(sum > 0 ? (g.Item2.Sum(area) / sum * 100).ToString() : "");
                 }
-                listView1.Items.Add(item);
+                lvRate.Items.Add(item);
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Geo
         /// </summary>
         private void InitializeComponent()
         {
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvRoundness = new System.Windows.Forms.ListView();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chVeryAngular = new System.Windows.Forms.ColumnHeader();
             this.chAngular = new System.Windows.Forms.ColumnHeader();
@@ -38,9 +38,9 @@ namespace Geo
             this.chWellRounded = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 
-            // listView1
+            // lvRoundness
             // 
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvRoundness.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chType,
             this.chVeryAngular,
             this.chAngular,
@@ -48,14 +48,14 @@ namespace Geo
             this.chSubRounded,
             this.chRounded,
             this.chWellRounded});
-            this.listView1.FullRowSelect = true;
-            this.listView1.GridLines = true;
-            this.listView1.Location = new System.Drawing.Point(12, 12);
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(636, 276);
-            this.listView1.TabIndex = 1;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
+            this.lvRoundness.FullRowSelect = true;
+            this.lvRoundness.GridLines = true;
+            this.lvRoundness.Location = new System.Drawing.Point(12, 12);
+            this.lvRoundness.Name = "lvRoundness";
+            this.lvRoundness.Size = new System.Drawing.Size(636, 276);
+            this.lvRoundness.TabIndex = 1;
+            this.lvRoundness.UseCompatibleStateImageBehavior = false;
+            this.lvRoundness.View = System.Windows.Forms.View.Details;
             // 
             // chType
             // 
@@ -97,7 +97,7 @@ namespace Geo
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(660, 300);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvRoundness);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "Roundness";
             this.Text = "Roundness";
@@ -106,7 +106,7 @@ namespace Geo
 
         #endregion
 
-        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ListView lvRoundness;
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chVeryAngular;
         private System.Windows.Forms.ColumnHeader chAngular;

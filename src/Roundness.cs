@@ -31,7 +31,7 @@ namespace Geo
                 {
                     item.SubItems.Add(n.ToString());
                 }
-                listView1.Items.Add(item);
+                lvRoundness.Items.Add(item);
             }
         }
     }

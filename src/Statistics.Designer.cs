@@ -28,7 +28,7 @@ namespace Geo
         /// </summary>
         private void InitializeComponent()
         {
-            this.listView1 = new System.Windows.Forms.ListView();
+            this.lvStatistics = new System.Windows.Forms.ListView();
             this.chType = new System.Windows.Forms.ColumnHeader();
             this.chCount = new System.Windows.Forms.ColumnHeader();
             this.chMin = new System.Windows.Forms.ColumnHeader();
@@ -69,9 +69,9 @@ namespace Geo
             this.cbValue.TabIndex = 0;
             this.cbValue.SelectedIndexChanged += new System.EventHandler(this.cbValue_SelectedIndexChanged);
             // 
-            // listView1
+            // lvStatistics
             // 
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.lvStatistics.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.chType,
             this.chCount,
             this.chMin,
@@ -81,14 +81,14 @@ namespace Geo
             this.chQ1,
             this.chQ3,
             this.chStdDev});
-            this.listView1.FullRowSelect = true;
-            this.listView1.GridLines = true;
-            this.listView1.Location = new System.Drawing.Point(12, 42);
-            this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(746, 246);
-            this.listView1.TabIndex = 1;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.View = System.Windows.Forms.View.Details;
+            this.lvStatistics.FullRowSelect = true;
+            this.lvStatistics.GridLines = true;
+            this.lvStatistics.Location = new System.Drawing.Point(12, 42);
+            this.lvStatistics.Name = "lvStatistics";
+            this.lvStatistics.Size = new System.Drawing.Size(746, 246);
+            this.lvStatistics.TabIndex = 1;
+            this.lvStatistics.UseCompatibleStateImageBehavior = false;
+            this.lvStatistics.View = System.Windows.Forms.View.Details;
             // 
             // chType
             // 
@@ -142,7 +142,7 @@ namespace Geo
             this.ClientSize = new System.Drawing.Size(770, 300);
             this.Controls.Add(this.cbValue);
             this.Controls.Add(this.lblValue);
-            this.Controls.Add(this.listView1);
+            this.Controls.Add(this.lvStatistics);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "Statistics";
             this.Text = "Statistics";
@@ -152,7 +152,7 @@ namespace Geo
 
         #endregion
 
-        private System.Windows.Forms.ListView listView1;
+        private System.Windows.Forms.ListView lvStatistics;
         private System.Windows.Forms.ColumnHeader chType;
         private System.Windows.Forms.ColumnHeader chCount;
         private System.Windows.Forms.ColumnHeader chMin;

@@ -26,7 +26,7 @@ namespace Geo
         /// </summary>
         private void cbValue_SelectedIndexChanged(object sender, EventArgs e)
         {
-            listView1.Items.Clear();
+            lvStatistics.Items.Clear();
             foreach (var g in Board.Instance.CurvesByRock())
             {
                 double[] data = g.Item2.Select(values[cbValue.SelectedIndex]).Where(v => !float.IsNaN(v)).Select(v => (double)v).ToArray();
@@ -41,7 +41,7 @@ namespace Geo
                         item.SubItems.Add(v.ToString());
                     }
                 }
-                listView1.Items.Add(item);
+                lvStatistics.Items.Add(item);
             }
         }
     }

@@ -141,7 +141,7 @@ namespace Geo
             When<EditCurve>(edit =>
             {
                 TextBox name = (TextBox)edit.Controls["txbCurveName"];
-                ComboBox type = (ComboBox)edit.Controls["comboBox1"];
+                ComboBox type = (ComboBox)edit.Controls["cbRockType"];
                 shown = new[] { name.Text, (string)type.SelectedItem };
                 name.Text = "pebble";
                 type.SelectedItem = "Granite";
@@ -164,7 +164,7 @@ namespace Geo
             When<CurveSelection>(list =>
             {
                 rows = Rows(list);
-                ListView view = (ListView)Get(list, "listView1");
+                ListView view = (ListView)Get(list, "lvCurves");
                 backs = view.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].BackColor).ToArray();
                 view.Items[0].Selected = true;
                 Call(view, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));

@@ -56,7 +56,7 @@ namespace Geo
                 ((TextBox)dialog.Controls["txbCurveName"]).Text = "";
                 ((Button)dialog.Controls["btnNewCurve"]).PerformClick();
                 ((TextBox)dialog.Controls["txbCurveName"]).Text = "grain";
-                ((ComboBox)dialog.Controls["comboBox1"]).SelectedItem = "Basalt";
+                ((ComboBox)dialog.Controls["cbRockType"]).SelectedItem = "Basalt";
                 ((Button)dialog.Controls["btnNewCurve"]).PerformClick();
             });
             Click(geo, "addCurveToolStripMenuItem_Click");
@@ -69,7 +69,7 @@ namespace Geo
             // With no rock type yet the dialog still opens, with nothing chosen.
             Board.Instance.rocks.Clear();
             using (NewCurve dialog = new NewCurve())
-                Assert.Equal(-1, ((ComboBox)dialog.Controls["comboBox1"]).SelectedIndex);
+                Assert.Equal(-1, ((ComboBox)dialog.Controls["cbRockType"]).SelectedIndex);
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Geo
             Assert.InRange(Cell("round", 10), 0.97f, 1.03f);
             Assert.InRange(Cell("round", 11), 0.99f, 1f);
 
-            Click(results, "button1_Click");
+            Click(results, "btnCopy_Click");
             Assert.Equal(string.Join("\t", row) + "\r\n", Clipboard.GetText());
         }
 
@@ -169,7 +169,7 @@ namespace Geo
             Bitmap bm = Diagram(cpv);
             Assert.True(Near(bm, points[0].P, granite) && Near(bm, points[1].P, limestone) && Near(bm, points[2].P, granite));
 
-            ((RadioButton)Get(cpv, "rb2")).Checked = true;
+            ((RadioButton)Get(cpv, "rbRockType")).Checked = true;
             ListView types = (ListView)Get(cpv, "lvRockTypes");
             types.Items[1].Selected = true;
             DoubleClick(types, types.Items[1].SubItems[0].Bounds);
@@ -223,7 +223,7 @@ namespace Geo
         public void StatisticsDescribeTheChosenValueForEachRockType()
         {
             MeasureAll();
-            Click(results, "btnBoxPlot_Click");
+            Click(results, "btnStatistics_Click");
             Statistics statistics = Application.OpenForms.OfType<Statistics>().Single();
             string[] granite = Rows(statistics)[0];
             float[] d = { Cell("round", 2), Cell("notched", 2) };

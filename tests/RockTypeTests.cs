@@ -31,7 +31,7 @@ namespace Geo
             Color picked = Color.Empty;
             When<EditRock>(edit =>
             {
-                ListView view = (ListView)Get(edit, "listView1");
+                ListView view = (ListView)Get(edit, "lvRockTypes");
                 ((TextBox)Get(edit, "txbNewType")).Text = "Marble";
                 ((TextBox)Get(edit, "txbNewColor")).BackColor = Color.FromArgb(10, 20, 30);
                 ((Button)Get(edit, "btnAdd")).PerformClick();
@@ -79,7 +79,7 @@ namespace Geo
             When<EditRock>(edit =>
             {
                 ((Button)Get(edit, "btnAdd")).PerformClick();
-                ListView view = (ListView)Get(edit, "listView1");
+                ListView view = (ListView)Get(edit, "lvRockTypes");
                 rows = view.Items.Count;
                 // A double-click on a selected row, right of its columns, hits no cell.
                 view.Items[0].Selected = true;

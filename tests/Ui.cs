@@ -138,9 +138,9 @@ namespace Geo
         /// <summary>
         /// The cells of a window's ListView, a row an item.
         /// </summary>
-        protected static string[][] Rows(Form form, string list = "listView1")
+        protected static string[][] Rows(Form form)
         {
-            return ((ListView)Get(form, list)).Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            return form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
         }
 
         protected static object Get(object o, string field)
