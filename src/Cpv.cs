@@ -82,14 +82,14 @@ namespace Geo
             RockColors = new List<KeyValuePair<int, Color>>();
 
             int i = 0;
-            ListViewItem _i;
+            ListViewItem item;
             // Each rock gets one row: name, colour swatch, id. The id column is removed after the
             // loop, but SubItems[2] still holds the id text, which the double-click handler reads
             // back.
             foreach (Rock r in Board.Instance.rocks)
             {
-                _i = new ListViewItem(new[] { r.RockName, "", r.RockId.ToString() });
-                lvRockTypes.Items.Add(_i);
+                item = new ListViewItem(new[] { r.RockName, "", r.RockId.ToString() });
+                lvRockTypes.Items.Add(item);
                 // The tags are boxed ints, so the double-click handler's == compares object
                 // references and only matches the exact sub-item that was hit.
                 lvRockTypes.Items[i].SubItems[0].Tag = i;
@@ -583,16 +583,16 @@ namespace Geo
                 // class is shown.
                 if (rbDiameter.Checked)
                 {
-                    CpvPoint[] cvpp_array = CPV_list.Where(a => a.Size == selectedDiameter).ToArray();
-                    foreach(CpvPoint cvpp in cvpp_array)
+                    CpvPoint[] cpv_array = CPV_list.Where(a => a.Size == selectedDiameter).ToArray();
+                    foreach(CpvPoint cpvp in cpv_array)
                     {
-                        if (!typeKey.Contains(cvpp.RockId))
-                            typeKey.Add(cvpp.RockId);
+                        if (!typeKey.Contains(cpvp.RockId))
+                            typeKey.Add(cpvp.RockId);
 
-                        SolidBrush fillPenrock = new SolidBrush(RockColors.Where(s => s.Key == cvpp.RockId).Select(a => a.Value).First());
-                        e.FillEllipse(fillPenrock, cvpp.P.X - 5, cvpp.P.Y - 5, 10, 10);
+                        SolidBrush rockBrush = new SolidBrush(RockColors.Where(s => s.Key == cpvp.RockId).Select(a => a.Value).First());
+                        e.FillEllipse(rockBrush, cpvp.P.X - 5, cpvp.P.Y - 5, 10, 10);
                         if (curve_name)
-                            e.DrawString(cvpp.Cn, title_font, sb, cvpp.P.X - 5, cvpp.P.Y - 5);
+                            e.DrawString(cpvp.Cn, title_font, sb, cpvp.P.X - 5, cpvp.P.Y - 5);
                     }
                 }
                 else
@@ -601,30 +601,30 @@ namespace Geo
                     // Rebuilt on each paint. It collects the size classes actually drawn so that
                     // the legend lists only those.
                     pointkey = new List<int>();
-                    CpvPoint[] cvpp_array  = null;
+                    CpvPoint[] cpv_array  = null;
 
                     if (allRockType)
                     {
-                        cvpp_array= CPV_list.ToArray();
+                        cpv_array= CPV_list.ToArray();
 
                     }
                     else
                     {
-                        cvpp_array = CPV_list.Where(a => a.RockId == selectedRocktype).ToArray();
+                        cpv_array = CPV_list.Where(a => a.RockId == selectedRocktype).ToArray();
                     }
 
-                    foreach(CpvPoint cvpp in cvpp_array)
+                    foreach(CpvPoint cpvp in cpv_array)
                         {
-                            if (!typeKey.Contains(cvpp.RockId))
-                                typeKey.Add(cvpp.RockId);
+                            if (!typeKey.Contains(cpvp.RockId))
+                                typeKey.Add(cpvp.RockId);
 
 
-                            if (!pointkey.Contains(cvpp.Size))
-                                pointkey.Add(cvpp.Size);
+                            if (!pointkey.Contains(cpvp.Size))
+                                pointkey.Add(cpvp.Size);
 
 
-                            SolidBrush fillPenrock = new SolidBrush(RockColors.Where(s => s.Key == cvpp.RockId).Select(a => a.Value).First());
-                            FillMarkerBySizeId(cvpp.Size, e, fillPenrock, cvpp.P);
+                            SolidBrush rockBrush = new SolidBrush(RockColors.Where(s => s.Key == cpvp.RockId).Select(a => a.Value).First());
+                            FillMarkerBySizeId(cpvp.Size, e, rockBrush, cpvp.P);
                         }
 
                 }
@@ -675,7 +675,7 @@ namespace Geo
                     // single rock colour applies. With one type, they take that type's colour.
                     if (allRockType)
                         tmpColor = Color.Black;
-                    SolidBrush fillPenrock2 = new SolidBrush(tmpColor);
+                    SolidBrush markerBrush = new SolidBrush(tmpColor);
 
                     
 
@@ -686,7 +686,7 @@ namespace Geo
 
                             foreach (int rk in pointkey)
                             {
-                                FillMarkerBySizeId(rk, e, fillPenrock2, new PointF(end.X - 100 + 5, end.Y - (int)b + j * 20 + 10));
+                                FillMarkerBySizeId(rk, e, markerBrush, new PointF(end.X - 100 + 5, end.Y - (int)b + j * 20 + 10));
 
                                 DrawStringBySizeId(rk, e, title_font, sb, new PointF(end.X - 90 + 5, end.Y - (int)b + j * 20));
                                 j++;

@@ -31,7 +31,7 @@ namespace Geo
             double A = 0;
             double B = 0;
             double[] X2 = new double[data.Length];
-            double TempMultiple = 0;
+            double TempLogSum = 0;
             double TempInverse = 0;
 
             for (int i = 0; i < data.Length; i++)
@@ -54,13 +54,13 @@ namespace Geo
                 X2[i] = Math.Pow(data[i], 2);
                 A += X2[i];
                 // The logarithms are summed, as a running product overflows on a long sample.
-                TempMultiple = TempMultiple + Math.Log(data[i]);
+                TempLogSum = TempLogSum + Math.Log(data[i]);
                 TempInverse = TempInverse + (1 / data[i]);
             }
             Result.Count = (uint)data.Length;
             double n = Result.Count;
             Result.Mean = Result.Sum / n;
-            Result.GeometricMean = Math.Exp(TempMultiple / n);
+            Result.GeometricMean = Math.Exp(TempLogSum / n);
             Result.HarmonicMean = 1 / (TempInverse / n);
             Result.Range = Result.Max - Result.Min;
 

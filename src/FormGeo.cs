@@ -105,10 +105,10 @@ namespace Geo
                             double distance = 0;
                             int insert = -1;
                             int prev = b.AktCurve.points.Count - 1;
-                            PointF pozy = b.AktCurve.points[0];
-                            PointF pozx = b.AktCurve.points[1];
+                            PointF segStart = b.AktCurve.points[0];
+                            PointF segEnd = b.AktCurve.points[1];
                             int Count = b.AktCurve.points.Count;
-                            double ocR = 0;
+                            double lineDistance = 0;
                             float a = 0;
                             float c = 0;
                             float b_ = 0;
@@ -119,21 +119,21 @@ namespace Geo
                                 // the outline is treated as closed.
                                 if (i == Count - 1)
                                 {
-                                    pozx = b.AktCurve.points[0];
+                                    segEnd = b.AktCurve.points[0];
                                 }
                                 else
                                 {
-                                    pozx = b.AktCurve.points[i + 1];
+                                    segEnd = b.AktCurve.points[i + 1];
                                 }
 
                                 // a is the distance from the click to the segment start, c is the
                                 // segment length, and b_ is the distance from the click to the
                                 // segment end.
-                                Vector vpa = new Vector(e.X - pozy.X, e.Y - pozy.Y);
+                                Vector vpa = new Vector(e.X - segStart.X, e.Y - segStart.Y);
                                 a = Vector.Length(vpa);
-                                Vector vab = new Vector(pozx.X - pozy.X, pozx.Y - pozy.Y);
+                                Vector vab = new Vector(segEnd.X - segStart.X, segEnd.Y - segStart.Y);
                                 c = Vector.Length(vab);
-                                Vector vpb = new Vector(e.X - pozx.X, e.Y - pozx.Y);
+                                Vector vpb = new Vector(e.X - segEnd.X, e.Y - segEnd.Y);
                                 b_ = Vector.Length(vpb);
                                 // By the law of cosines, alpha is the angle at the segment start
                                 // between the segment and the click. With a=3, c=4 and b_=5, the
@@ -141,13 +141,13 @@ namespace Geo
                                 double alpha = Acos(-1 * (b_ * b_ - a * a - c * c) / (2 * a * c));
                                 // a·sin(alpha) is the perpendicular distance from the click to the
                                 // segment's line. In the example above it is 3.
-                                ocR = a * Sin(alpha);
+                                lineDistance = a * Sin(alpha);
                                 alpha = alpha * 180 / PI;
                                 // An angle over 90 degrees means the click lies behind the segment
                                 // start, so this segment is skipped.
                                 if (alpha > 90)
                                 {
-                                    pozy = pozx;
+                                    segStart = segEnd;
                                     continue;
                                 }
 
@@ -155,15 +155,15 @@ namespace Geo
                                 // click compete for the insertion point.
                                 if (a < c)
                                 {
-                                    distance = Sin(ocR) * a;
-                                    if (ocR < min)
+                                    distance = Sin(lineDistance) * a;
+                                    if (lineDistance < min)
                                     {
-                                        min = ocR;
+                                        min = lineDistance;
                                         insert = i;
                                     }
                                 }
                                 
-                                pozy = pozx;
+                                segStart = segEnd;
                             }
                             // The new point goes right after point i, between i and i+1. When i is
                             // the last index, Insert at Count appends it, which places it on the
@@ -263,12 +263,12 @@ namespace Geo
                             // nine characters.
                             if (ispainted)
                             {
-                                string jump;
+                                string label;
                                 if(curve.Name.Length > 9)
-                                    jump = curve.Name.Substring(0, 9);
-                                else jump = curve.Name;
+                                    label = curve.Name.Substring(0, 9);
+                                else label = curve.Name;
                                 if(!SetPoint)
-                                    graphic.DrawString(jump, font1, Brushes.Red, p.X + 10, p.Y);
+                                    graphic.DrawString(label, font1, Brushes.Red, p.X + 10, p.Y);
                                 ispainted = false;
                             }
                             index++;
@@ -306,7 +306,7 @@ namespace Geo
                         int[] maxX = accelerationMaximums(curve.CR_accelerations);
                         int[] minR = oRadiusMinimum(curve.OcR);
 
-                        // Only local minima of the osculating radius stay. Every other entry is
+                        // Only local inflections of the osculating radius stay. Every other entry is
                         // set to zero.
                         for (int i = 0; i < curve.OcR.Length; i++)
                         {
@@ -449,7 +449,7 @@ namespace Geo
             // An index is reported when the Y component changes sign from the previous entry.
             // Index 0 is compared with the last entry. A zero value in between hides the change:
             // 1, 0, -1 yields nothing.
-            var minima = new List<int>();
+            var inflections = new List<int>();
             int N = P.Length;
             int i0 = 0;
             int im1 = N - 1;
@@ -457,12 +457,12 @@ namespace Geo
             {
                 if ((P[im1].Y > 0 && P[i0].Y < 0) || P[im1].Y < 0 && P[i0].Y > 0)
                 {
-                    minima.Add(i0);
+                    inflections.Add(i0);
                 }
                 im1 = i0;
 
             }
-            return minima.ToArray();
+            return inflections.ToArray();
         }
 
         //same as inflectionPoints but P is array of curvatures
@@ -471,7 +471,7 @@ namespace Geo
             // An index is reported when the curvature changes sign from the previous entry,
             // wrapping from the last entry to the first. Exact zeros are neither positive nor
             // negative, so 0.5, 0, -0.5 yields no index.
-            var minima = new List<int>();
+            var inflections = new List<int>();
             int N = P.Length;
             int i0 = 0;
             int im1 = N - 1;
@@ -479,12 +479,12 @@ namespace Geo
             {
                 if ((P[im1] > 0 && P[i0] < 0) || P[im1] < 0 && P[i0] > 0)
                 {
-                    minima.Add(i0);
+                    inflections.Add(i0);
                 }
                 im1 = i0;
 
             }
-            return minima.ToArray();
+            return inflections.ToArray();
         }
 
         private void FormGeo_FormClosing(object sender, FormClosingEventArgs e)
@@ -537,7 +537,7 @@ namespace Geo
             // cursor.
             if (Control.ModifierKeys.HasFlag(Keys.Control))
             {
-                bool notfound = false;
+                bool found = false;
                 foreach (Curve i in b.curves)
                 {
                     foreach (PointF p in i.points)
@@ -546,11 +546,11 @@ namespace Geo
                         if (distance < 10)
                         {
                             b.AktCurve = i;
-                            notfound = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (notfound)
+                    if (found)
                     {
                         break;
                     }
