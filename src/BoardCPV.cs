@@ -33,7 +33,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// In the results table, only the first board's DPI is applied to all boards.
+        /// The results convert this board's curves to mm with it.
         /// </summary>
         public int DPI
         {

@@ -112,7 +112,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the shrinkage corrected length of the curve.
+        /// Gets or sets the perimeter of the closed spline in pixels.
         /// </summary>
         public float L
         {
@@ -142,7 +142,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the entire duration of the turn around the curve in seconds.
+        /// Gets or sets the area of the curve in mm².
         /// </summary>
         public float T
         {
@@ -151,7 +151,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the duration of turning on an edge, rough estimation.
+        /// Gets or sets the area of a curve under 4 mm in diameter.
         /// </summary>
         public float T1
         {
@@ -160,7 +160,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the duration of turning on an edge, considering constant acceleration.
+        /// Gets or sets the area of a curve of 4 mm to 8 mm in diameter.
         /// </summary>
         public float T2
         {
@@ -169,7 +169,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the duration of turning on an edge, considering constant acceleration and contact points.
+        /// Gets or sets the area of a curve of 8 mm to 16 mm in diameter.
         /// </summary>
         public float T3
         {
@@ -178,7 +178,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the duration of turning on an edge, considering constant acceleration and contact points.
+        /// Gets or sets the area of a curve of 16 mm to 32 mm in diameter.
         /// </summary>
         public float T4
         {
@@ -187,8 +187,7 @@ namespace Geo
         }
 
         /// <summary>
-        /// Gets or sets the duration of turning on an edge, considering one turn duration. The difference if only in the convex
-        /// parts of the curve.
+        /// Gets or sets the area of a curve of 32 mm in diameter or more.
         /// </summary>
         public float T5
         {

@@ -10,7 +10,7 @@ using Microsoft.VisualBasic;
 namespace Geo
 {
     /// <summary>
-    /// The main window: an MDI container in which FormGeo opens, with the menu of every job.
+    /// The main window: an MDI container in which FormGeo opens, with the main menu.
     /// </summary>
     public partial class Geo : Form
     {
