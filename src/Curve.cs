@@ -271,7 +271,7 @@ namespace Geo
         /// <returns>Lenght in cm</returns>
         public float LengthCM(int dpi)
         {
-            return l * 2.54f / dpi;
+            return PixelToCm(l, dpi);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace Geo
         /// <returns>diameter in cm</returns>
         public float DCm(int dpi)
         {
-            return D * 2.54f / dpi;
+            return PixelToCm(D, dpi);
         }
 
         /// <summary>
