@@ -306,7 +306,7 @@ namespace Geo
                         int[] maxX = accelerationMaximums(curve.CR_accelerations);
                         int[] minR = oRadiusMinimum(curve.OcR);
 
-                        // Only local inflections of the osculating radius stay. Every other entry is
+                        // Only local minima of the osculating radius stay. Every other entry is
                         // set to zero.
                         for (int i = 0; i < curve.OcR.Length; i++)
                         {
